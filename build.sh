@@ -3,3 +3,6 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build TVitcher.slnx -nologo -v q
+# the stand-in T2V engine, next to every program that loads T2VCore.dll
+gcc -shared -fPIC -O2 -Wall -o stubs/t2v/libT2vCoreEngineAPI.so stubs/t2v/t2v_stub.c -lpthread
+find . -path '*/bin/*' -name T2VCore.dll -execdir cp "$PWD/stubs/t2v/libT2vCoreEngineAPI.so" . \;
