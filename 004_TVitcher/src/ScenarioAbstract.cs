@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Resources;
 using System.Web;
-using Twitterizer;
 using T2VCore;
 
 namespace TVitcher
@@ -106,7 +105,7 @@ namespace TVitcher
 
 		protected string talk(string character, string voice, string text)
 		{
-			if (useKeywordFilter)
+			if (useKeywordFilter || config.UsePreFilter)
 			{
 				text = talkPreFilter(text);
 			}

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Resources;
 using System.Web;
-using Twitterizer;
 using T2VCore;
 
 namespace TVitcher

@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections.Generic;
 using System.Resources;
 using System.Web;
-using Twitterizer;
 using T2VCore;
 
 namespace TVitcher
