@@ -11,13 +11,13 @@ namespace Tests
 	/// <summary>Client against the Twitter stand-in (tests/run.sh starts it and sets RENLAREL_TWITTER_BASE_URL).</summary>
 	public class TwitterTests
 	{
-		public static string Pin(string authorizeUrl)
+		internal static string Pin(string authorizeUrl)
 		{
 			string page = new WebClient().DownloadString(authorizeUrl);
 			return Regex.Match(page, "id=\"pin\">(\\d+)<").Groups[1].Value;
 		}
 
-		public static Client SignedIn()
+		internal static Client SignedIn()
 		{
 			Client client = new Client("YOUR_CONSUMER_KEY", "YOUR_CONSUMER_SECRET");
 			Assert.True(client.authorize(Pin(client.getAuthorizeUrl())));

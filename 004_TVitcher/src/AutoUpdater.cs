@@ -54,6 +54,7 @@ namespace TVitcher{
 						}
 					}
 				}
+				reader.Close();
 
 				//新バージョンが特定できていなければアップデートなし
 				if (this.NewestVersion == null) return false;

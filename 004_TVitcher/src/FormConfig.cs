@@ -53,8 +53,15 @@ namespace TVitcher
 
     private void btnAuthorize_Click(object sender, EventArgs e)
     {
+      // The address stays in the box, for a machine that has nothing to open it with.
       tbAuthorizeUrl.Text = FormMain.Core.TwitterClient.getAuthorizeUrl();
-      Process.Start(tbAuthorizeUrl.Text);
+      try
+      {
+        Process.Start(tbAuthorizeUrl.Text);
+      }
+      catch (Win32Exception)
+      {
+      }
     }
 
     private void btnLogin_Click(object sender, EventArgs e)
