@@ -411,6 +411,11 @@ namespace Tests
 				Assert.True(updater.CheckUpdate());
 				Assert.Equal(new Version(1, 0, 0), updater.NewestVersion);
 				Assert.Equal("http://updates.example/download/TVitcher.msi", updater.DownloadUrl.ToString());
+				bool offered = false;
+				OnDialog(IsMessageBox, m => { offered = true; Answer(m, DialogResult.Cancel); });
+				main.CheckUpdate(); // as Program runs it at start
+				Assert.True(offered);
+				Assert.False(main.Core.T2VPlayer.IsPausing());
 			}
 			finally
 			{
