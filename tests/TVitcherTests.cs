@@ -112,9 +112,13 @@ namespace Tests
 		bool Heard(string text) { return Pump(() => Played().Contains(text)); }
 
 		[Fact]
-		public void StartShowsPlayerLoadsStageAndPlaysTVitcherTimeline()
+		public void StartShowsSplashPlayerStageAndTVitcherTimeline()
 		{
-			Start();
+			Program.ShowSplash();
+			Assert.True(Application.OpenForms.OfType<FormSplash>().Single().Visible);
+			typeof(Program).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Start());
+			Application.RaiseIdle(EventArgs.Empty); // as the message loop of Application.Run does
+			Assert.False(Application.OpenForms.OfType<FormSplash>().Any());
 			Assert.True(main.panelView.Visible);
 			Assert.IsType<ScenarioFILBase>(main.Core.ScenarioCreator);
 			Assert.Equal(TimelineModes.User, main.Core.CurrentMode);
