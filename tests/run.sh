@@ -3,14 +3,9 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 ./build.sh
-port=${TWITTER_STUB_PORT:-8790}
-python3 stubs/twitter/server.py --port "$port" > /tmp/twitter-stub.log 2>&1 &
-server=$!
-trap 'kill $server' EXIT
-for _ in $(seq 50); do (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null && break; sleep 0.1; done
+. stubs/twitter/up.sh
 # TVitcher finds its Datafiles and text rules beside the running exe, so the runner runs from the tests' folder
 cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* tests/bin/Debug/net48/
-export RENLAREL_TWITTER_BASE_URL=http://127.0.0.1:$port http_proxy=http://127.0.0.1:$port MONO_IOMAP=all
 # the settings TVitcher keeps in the current user's registry go to a home of the tests' own
 export HOME=$(mktemp -d) T2V_LOG_DIR=$(mktemp -d)
 run="mono tests/bin/Debug/net48/xunit.console.exe tests/bin/Debug/net48/Tests.dll -parallel none -noshadow"

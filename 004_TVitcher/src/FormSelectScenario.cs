@@ -30,8 +30,9 @@ namespace TVitcher
       }
       imageListStages.Images.Add(various_places.various_screenshot);
       addStage(VariousPlaces, texts.various_places_caption);
+      string current = core.Config.FILs.exists(core.Config.Stage) ? core.Config.Stage : VariousPlaces;
       foreach (ListViewItem item in lvStages.Items)
-        item.Selected = (string)item.Tag == (core.Config.FILs.exists(core.Config.Stage) ? core.Config.Stage : VariousPlaces);
+        item.Selected = (string)item.Tag == current;
     }
 
     private void addStage(string name, string caption)
