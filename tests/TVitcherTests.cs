@@ -351,6 +351,9 @@ namespace Tests
 			Config saved = new Config();
 			Assert.True(saved.HistoryFormVisible);
 			Assert.Equal(new System.Drawing.Rectangle(30, 40, 420, 250), saved.HistoryFormPosition);
+			Start();
+			Assert.True(main.FormHistory.Visible);
+			Assert.Equal(new System.Drawing.Rectangle(30, 40, 420, 250), main.FormHistory.Bounds);
 		}
 
 		[Fact]

@@ -32,7 +32,7 @@ namespace TVitcher
       // 
       this.btnPostTweet.Location = new System.Drawing.Point(214, 78);
       this.btnPostTweet.Name = "btnPostTweet";
-      this.btnPostTweet.Size = new System.Drawing.Size(72, 21);
+      this.btnPostTweet.Size = new System.Drawing.Size(72, 23);
       this.btnPostTweet.Text = "Tweet";
       this.btnPostTweet.Click += new System.EventHandler(this.btnPostTweet_Click);
       // 

@@ -49,7 +49,7 @@ namespace TVitcher
       this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormTweetHistory_FormClosing);
       this.Move += new System.EventHandler(this.FormTweetHistory_BoundsChanged);
       this.Resize += new System.EventHandler(this.FormTweetHistory_BoundsChanged);
-      this.VisibleChanged += new System.EventHandler(this.FormTweetHistory_BoundsChanged);
+      this.VisibleChanged += new System.EventHandler(this.FormTweetHistory_VisibleChanged);
       this.ResumeLayout(false);
     }
   }

@@ -52,10 +52,17 @@ namespace TVitcher
     private void FormTweetHistory_BoundsChanged(object sender, EventArgs e)
     {
       if (FormMain != null && FormMain.Core != null)
-      {
         FormMain.Core.Config.HistoryFormPosition = Bounds;
+    }
+
+    /// <summary>
+    /// Kept apart from the bounds: FormMain's SetBounds in Load runs while the window is still
+    /// hidden, before it reads the saved visibility.
+    /// </summary>
+    private void FormTweetHistory_VisibleChanged(object sender, EventArgs e)
+    {
+      if (FormMain != null && FormMain.Core != null)
         FormMain.Core.Config.HistoryFormVisible = Visible;
-      }
     }
   }
 }
