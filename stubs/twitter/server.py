@@ -14,6 +14,7 @@ from urllib.parse import parse_qsl, quote, urlsplit
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 CONSUMER_SECRET = "YOUR_CONSUMER_SECRET"
+TOKEN_KEY = b"TVitcher Twitter stand-in"  # the stand-in's own key: the access tokens it issues derive from it
 PAGE = 2  # friends and lists per cursor page
 LOCK = threading.Lock()
 
@@ -37,8 +38,13 @@ class Data:
         self.lists = [dict(owner=o, slug=s, name=n, members=m) for o, s, n, m in seed["lists"]]
         self.subscriptions = seed["subscriptions"]
         self.request_tokens = {}  # token -> [secret, pin]
-        self.access_tokens = {}  # token -> [secret, screen_name]
         self.hits = Counter()
+
+
+def access_pair(name):
+    """The access token and secret of a user: derived, so an issued pair stays valid across restarts, as Twitter's do."""
+    token = "%s-%s" % (name, hmac.new(TOKEN_KEY, name.encode(), hashlib.sha1).hexdigest()[:20])
+    return token, hmac.new(TOKEN_KEY, token.encode(), hashlib.sha1).hexdigest()[:32]
 
 
 def stamp(t, search=False):
@@ -103,7 +109,8 @@ class Handler(BaseHTTPRequestHandler):
         if not header.startswith("OAuth "):
             return False, None, {}
         oauth = {k: v for k, v in (p.strip().split("=", 1) for p in header[6:].split(",") if "=" in p)}
-        oauth = {parse_qsl("a=" + k)[0][1]: parse_qsl("a=" + v.strip('"'))[0][1] for k, v in oauth.items()}
+        oauth = {parse_qsl("a=" + k, keep_blank_values=True)[0][1]: parse_qsl("a=" + v.strip('"'), keep_blank_values=True)[0][1]
+                 for k, v in oauth.items()}
         signature = oauth.pop("oauth_signature", "")
         pairs = list(oauth.items()) + parse_qsl(query, keep_blank_values=True)
         if self.command == "POST":
@@ -113,8 +120,9 @@ class Handler(BaseHTTPRequestHandler):
         token = oauth.get("oauth_token")
         secret, user = "", None
         if token:
-            if token in DATA.access_tokens:
-                secret, user = DATA.access_tokens[token]
+            name = token.rsplit("-", 1)[0]
+            if name in DATA.users and access_pair(name)[0] == token:
+                secret, user = access_pair(name)[1], name
             elif token in DATA.request_tokens:
                 secret = DATA.request_tokens[token][0]
             else:
@@ -187,8 +195,7 @@ class Handler(BaseHTTPRequestHandler):
             if not signed or not request or len(request) < 3 or oauth.get("oauth_verifier") != request[1]:
                 return 401, ("Invalid PIN", "text/plain")
             del DATA.request_tokens[oauth["oauth_token"]]
-            token, secret = secrets.token_hex(10), secrets.token_hex(16)
-            DATA.access_tokens[token] = [secret, request[2]]
+            token, secret = access_pair(request[2])
             return 200, ("oauth_token=%s&oauth_token_secret=%s&screen_name=%s" % (token, secret, request[2]), "text/plain")
 
         if path == "/1/account/rate_limit_status.json":
