@@ -10,7 +10,7 @@ import argparse, base64, hashlib, hmac, json, os, re, secrets, struct, threading
 from collections import Counter
 from datetime import datetime, timezone
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from urllib.parse import parse_qsl, quote, urlsplit
+from urllib.parse import parse_qsl, quote, unquote, urlsplit
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 CONSUMER_SECRET = "YOUR_CONSUMER_SECRET"
@@ -109,8 +109,7 @@ class Handler(BaseHTTPRequestHandler):
         if not header.startswith("OAuth "):
             return False, None, {}
         oauth = {k: v for k, v in (p.strip().split("=", 1) for p in header[6:].split(",") if "=" in p)}
-        oauth = {parse_qsl("a=" + k, keep_blank_values=True)[0][1]: parse_qsl("a=" + v.strip('"'), keep_blank_values=True)[0][1]
-                 for k, v in oauth.items()}
+        oauth = {unquote(k): unquote(v.strip('"')) for k, v in oauth.items()}
         signature = oauth.pop("oauth_signature", "")
         pairs = list(oauth.items()) + parse_qsl(query, keep_blank_values=True)
         if self.command == "POST":
@@ -121,8 +120,9 @@ class Handler(BaseHTTPRequestHandler):
         secret, user = "", None
         if token:
             name = token.rsplit("-", 1)[0]
-            if name in DATA.users and access_pair(name)[0] == token:
-                secret, user = access_pair(name)[1], name
+            pair = access_pair(name)
+            if name in DATA.users and pair[0] == token:
+                secret, user = pair[1], name
             elif token in DATA.request_tokens:
                 secret = DATA.request_tokens[token][0]
             else:
