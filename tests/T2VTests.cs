@@ -30,6 +30,9 @@ namespace Tests
 			}
 			Player own = new Player(320, 240, false);
 			Assert.True(own.ScriptExists());
+			// a player that is never disposed does not keep the process alive
+			Thread draw = (Thread)typeof(Player).GetField("drawThread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(own);
+			Assert.True(draw.IsBackground);
 			own.Dispose();
 		}
 

@@ -130,6 +130,7 @@ namespace T2VCore
         {
             Api.T2V_DrawThreadStart(pT2V);
             drawThread = new Thread(this.onDraw);
+            drawThread.IsBackground = true;
             drawThread.SetApartmentState(ApartmentState.STA);
             drawThread.Start();
         }
@@ -147,6 +148,7 @@ namespace T2VCore
             isDisposing = true;
             Thread.Sleep(100);
             drawThread.Abort();
+            drawThread.Join();
             Api.T2V_DrawThreadEnd(pT2V);
 
             fixed (void** pT2VPtr = &pT2V)
@@ -267,9 +269,10 @@ namespace T2VCore
                         return;
                     }
                     
-                    StreamWriter twr = fi.AppendText();
-                    twr.Write(atvml.TrimEnd() + Environment.NewLine);
-                    twr.Close();
+                    using (StreamWriter twr = fi.AppendText())
+                    {
+                        twr.Write(atvml.TrimEnd() + Environment.NewLine);
+                    }
                 }
                 catch
                 {
