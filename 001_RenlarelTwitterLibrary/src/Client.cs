@@ -737,7 +737,7 @@ namespace Renlarel.TwitterLibrary
 			else
 			{
 				if (count.HasValue)
-					pairs.Add("count", count.ToString());
+					pairs.Add("rpp", count.ToString());
 			}
 			if (page != null)
 				pairs.Add("page", page.ToString());
