@@ -158,8 +158,10 @@ namespace InstallSapi4Action
         {
             try
             {
-                RegistryKey key = Registry.LocalMachine.OpenSubKey(REGKEY_SAPI4_TTS);
-                return key.GetValue(REGVALUE_SAPI4_TTS_INSTALLDIR).ToString();
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(REGKEY_SAPI4_TTS))
+                {
+                    return key.GetValue(REGVALUE_SAPI4_TTS_INSTALLDIR).ToString();
+                }
             }
             catch
             {
@@ -173,8 +175,11 @@ namespace InstallSapi4Action
             FileVersionInfo ret = null;
             try
             {
-                RegistryKey key = Registry.LocalMachine.OpenSubKey(REGKEY_SAPI4);
-                string installDir = key.GetValue(REGVALUE_SAPI4_INSTALLDIR).ToString();
+                string installDir;
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(REGKEY_SAPI4))
+                {
+                    installDir = key.GetValue(REGVALUE_SAPI4_INSTALLDIR).ToString();
+                }
                 debug(installDir);
 
                 // speech.dll version
