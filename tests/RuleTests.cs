@@ -126,7 +126,7 @@ namespace Tests
 			TwitterClient client = new TwitterClient("YOUR_CONSUMER_KEY", "YOUR_CONSUMER_SECRET");
 			var counter = typeof(TwitterClient).GetField("apiAccessCounter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 			var since = typeof(TwitterClient).GetField("apiAccessSince", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-			counter.SetValue(client, 200);
+			counter.SetValue(client, 199);
 			Assert.NotEmpty(client.userTimeline("TVitcher", null));
 			Assert.Empty(client.userTimeline("TVitcher", null));
 			since.SetValue(client, DateTime.Now.AddHours(-2));

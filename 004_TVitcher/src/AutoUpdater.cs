@@ -25,11 +25,12 @@ namespace TVitcher{
 			this.NewestVersion = null;
 			this.UpdateComment = null;
 
+			XmlReader reader = null;
 			try {
 				Version now_ver = Config.CurrentVersion();
 
 				//XMLを解析して適切なダウンロードURLを取得する
-				XmlReader reader = XmlReader.Create(VersionCheckUrl);
+				reader = XmlReader.Create(VersionCheckUrl);
 				string element_name = null;
 				string language_check = null;
 
@@ -54,7 +55,6 @@ namespace TVitcher{
 						}
 					}
 				}
-				reader.Close();
 
 				//新バージョンが特定できていなければアップデートなし
 				if (this.NewestVersion == null) return false;
@@ -74,6 +74,8 @@ namespace TVitcher{
 			} catch{
 				//途中で例外が生じたら諦める
 				return false;
+			} finally {
+				if (reader != null) reader.Close();
 			}
 		}
 	}

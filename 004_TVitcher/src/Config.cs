@@ -34,7 +34,7 @@ namespace TVitcher
             FileInfo vf = new FileInfo(f.Directory + @"\tvi_version.xml");
             if (vf.Exists)
             {
-                string xml = vf.OpenText().ReadToEnd();
+                string xml = File.ReadAllText(vf.FullName);
                 Match m = Regex.Match(xml, "<current>([\\d\\.]+)</current>");
                 if (m.Success)
                 {
@@ -317,53 +317,59 @@ namespace TVitcher
 
             // tmpName holds the name of the most recent start element, and end elements do not
             // change it, so each text node is matched to its nearest opening tag.
-            while (r.Read())
+            try
             {
-                r.MoveToContent();
-
-                if (r.NodeType == XmlNodeType.Element)
+                while (r.Read())
                 {
-                    tmpName = r.Name;
-                }
-                if (r.NodeType == XmlNodeType.Text)
-                {
-                    // lang and pattern only store their text; an entry is completed only when its
-                    // replace text is read, so both must come before replace inside an entry.
-                    if (tmpName == "lang")
-                    {
-                        tmpLang = r.Value;
-                        continue;
-                    }
+                    r.MoveToContent();
 
-                    if (tmpName == "pattern")
+                    if (r.NodeType == XmlNodeType.Element)
                     {
-                        tmpPattern = r.Value;
-                        continue;
+                        tmpName = r.Name;
                     }
-                    if (tmpName == "replace")
+                    if (r.NodeType == XmlNodeType.Text)
                     {
-                        tmpReplace = r.Value;
-                        // A replace with no pending pattern adds nothing, but the stored values
-                        // are still reset for the next entry.
-                        if (!string.IsNullOrEmpty(tmpPattern))
+                        // lang and pattern only store their text; an entry is completed only when its
+                        // replace text is read, so both must come before replace inside an entry.
+                        if (tmpName == "lang")
                         {
-                            SplitterItem sp = new SplitterItem();
-                            sp.pattern = tmpPattern;
-                            sp.replace = tmpReplace;
-                            sp.lang = tmpLang;
-                            this.Splitter.Add(sp);
+                            tmpLang = r.Value;
+                            continue;
                         }
+
+                        if (tmpName == "pattern")
+                        {
+                            tmpPattern = r.Value;
+                            continue;
+                        }
+                        if (tmpName == "replace")
+                        {
+                            tmpReplace = r.Value;
+                            // A replace with no pending pattern adds nothing, but the stored values
+                            // are still reset for the next entry.
+                            if (!string.IsNullOrEmpty(tmpPattern))
+                            {
+                                SplitterItem sp = new SplitterItem();
+                                sp.pattern = tmpPattern;
+                                sp.replace = tmpReplace;
+                                sp.lang = tmpLang;
+                                this.Splitter.Add(sp);
+                            }
+                            tmpPattern = "";
+                            tmpReplace = "";
+                            tmpLang = "";
+                            continue;
+                        }
+                        // Text under any other element drops a pending pattern, so for pattern, note,
+                        // replace the pattern is lost and no item is added.
                         tmpPattern = "";
-                        tmpReplace = "";
-                        tmpLang = "";
-                        continue;
                     }
-                    // Text under any other element drops a pending pattern, so for pattern, note,
-                    // replace the pattern is lost and no item is added.
-                    tmpPattern = "";
                 }
             }
-            r.Close();
+            finally
+            {
+                r.Close();
+            }
         }
 
         /// <summary>
@@ -388,58 +394,64 @@ namespace TVitcher
             string tmpLang = "";
             bool tmpTalkOnly = false;
 
-            while (r.Read())
+            try
             {
-                r.MoveToContent();
-
-                if (r.NodeType == XmlNodeType.Element)
+                while (r.Read())
                 {
-                    tmpName = r.Name;
-                }
-                if (r.NodeType == XmlNodeType.Text)
-                {
-                    if (tmpName == "lang")
-                    {
-                        tmpLang = r.Value;
-                        continue;
-                    }
-                    if (tmpName == "talk_only")
-                    {
-                        // Compared without regard to case, so "True" and "TRUE" both set the flag;
-                        // any other text clears it.
-                        tmpTalkOnly = (r.Value.ToLower() == "true");
-                        continue;
-                    }
+                    r.MoveToContent();
 
-                    if (tmpName == "pattern")
+                    if (r.NodeType == XmlNodeType.Element)
                     {
-                        tmpPattern = r.Value;
-                        continue;
+                        tmpName = r.Name;
                     }
-                    if (tmpName == "replace")
+                    if (r.NodeType == XmlNodeType.Text)
                     {
-                        tmpReplace = r.Value;
-                        if (!string.IsNullOrEmpty(tmpPattern))
+                        if (tmpName == "lang")
                         {
-                            ReplacerItem sp = new ReplacerItem();
-                            sp.pattern = tmpPattern;
-                            sp.replace = tmpReplace;
-                            sp.lang = tmpLang;
-                            sp.talkOnly = tmpTalkOnly;
-                            this.Replacer.Add(sp);
+                            tmpLang = r.Value;
+                            continue;
+                        }
+                        if (tmpName == "talk_only")
+                        {
+                            // Compared without regard to case, so "True" and "TRUE" both set the flag;
+                            // any other text clears it.
+                            tmpTalkOnly = (r.Value.ToLower() == "true");
+                            continue;
+                        }
+
+                        if (tmpName == "pattern")
+                        {
+                            tmpPattern = r.Value;
+                            continue;
+                        }
+                        if (tmpName == "replace")
+                        {
+                            tmpReplace = r.Value;
+                            if (!string.IsNullOrEmpty(tmpPattern))
+                            {
+                                ReplacerItem sp = new ReplacerItem();
+                                sp.pattern = tmpPattern;
+                                sp.replace = tmpReplace;
+                                sp.lang = tmpLang;
+                                sp.talkOnly = tmpTalkOnly;
+                                this.Replacer.Add(sp);
+                            }
+                            tmpPattern = "";
+                            tmpReplace = "";
+                            tmpLang = "";
+                            // Resets the flag so it does not carry over to the next entry, which is
+                            // assumed false unless it has its own talk_only.
+                            tmpTalkOnly = false;
+                            continue;
                         }
                         tmpPattern = "";
-                        tmpReplace = "";
-                        tmpLang = "";
-                        // Resets the flag so it does not carry over to the next entry, which is
-                        // assumed false unless it has its own talk_only.
-                        tmpTalkOnly = false;
-                        continue;
                     }
-                    tmpPattern = "";
                 }
             }
-            r.Close();
+            finally
+            {
+                r.Close();
+            }
         }
 
         /// <summary>
@@ -463,47 +475,53 @@ namespace TVitcher
             string tmpName = "";
             string tmpLang = "";
 
-            while (r.Read())
+            try
             {
-                r.MoveToContent();
-
-                if (r.NodeType == XmlNodeType.Element)
+                while (r.Read())
                 {
-                    tmpName = r.Name;
-                }
-                if (r.NodeType == XmlNodeType.Text)
-                {
-                    if (tmpName == "lang")
-                    {
-                        tmpLang = r.Value;
-                        continue;
-                    }
+                    r.MoveToContent();
 
-                    if (tmpName == "pattern")
+                    if (r.NodeType == XmlNodeType.Element)
                     {
-                        tmpPattern = r.Value;
-                        continue;
+                        tmpName = r.Name;
                     }
-                    if (tmpName == "replace")
+                    if (r.NodeType == XmlNodeType.Text)
                     {
-                        tmpReplace = r.Value;
-                        if (!string.IsNullOrEmpty(tmpPattern))
+                        if (tmpName == "lang")
                         {
-                            SplitterItem sp = new SplitterItem();
-                            sp.pattern = tmpPattern;
-                            sp.replace = tmpReplace;
-                            sp.lang = tmpLang;
-                            this.TalkPreReplacer.Add(sp);
+                            tmpLang = r.Value;
+                            continue;
+                        }
+
+                        if (tmpName == "pattern")
+                        {
+                            tmpPattern = r.Value;
+                            continue;
+                        }
+                        if (tmpName == "replace")
+                        {
+                            tmpReplace = r.Value;
+                            if (!string.IsNullOrEmpty(tmpPattern))
+                            {
+                                SplitterItem sp = new SplitterItem();
+                                sp.pattern = tmpPattern;
+                                sp.replace = tmpReplace;
+                                sp.lang = tmpLang;
+                                this.TalkPreReplacer.Add(sp);
+                            }
+                            tmpPattern = "";
+                            tmpReplace = "";
+                            tmpLang = "";
+                            continue;
                         }
                         tmpPattern = "";
-                        tmpReplace = "";
-                        tmpLang = "";
-                        continue;
                     }
-                    tmpPattern = "";
                 }
             }
-            r.Close();
+            finally
+            {
+                r.Close();
+            }
         }
 
 

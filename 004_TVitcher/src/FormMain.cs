@@ -343,7 +343,7 @@ namespace TVitcher
     {
       // The entry stores the name as typed, and clicking it later passes that text to changeMode.
       string keyword = Microsoft.VisualBasic.Interaction.InputBox(texts.input_user_name, texts.mode_user, "", Left, Top);
-      if (string.IsNullOrEmpty(keyword)) return;
+      if (string.IsNullOrWhiteSpace(keyword)) return;
       Core.changeMode(TimelineModes.User, keyword.Trim());
       showCurrentMode();
 
@@ -586,6 +586,7 @@ namespace TVitcher
         Core.changeMode(TimelineModes.List, form.SelectedList);
         showCurrentMode();
       }
+      form.Dispose();
     }
 
     private void miListItemClick(object sender, EventArgs e)
@@ -604,7 +605,7 @@ namespace TVitcher
         Core.changeMode(TimelineModes.User, form.SelectedUser.ScreenName);
         showCurrentMode();
       }
-      form.Close();
+      form.Dispose();
     }
 
 
@@ -714,6 +715,7 @@ namespace TVitcher
             {
               System.Diagnostics.Process.Start(updater.DownloadUrl.ToString());
               Application.Exit();
+              return;
             }
             core.Play();
           }

@@ -52,7 +52,7 @@ namespace TVitcher
 			else
 			{
 				// 待ち時間あり
-				if (apiAccessCounter > apiAccessLimitPerHour)
+				if (apiAccessCounter >= apiAccessLimitPerHour)
 				{
 					return false;
 				}
