@@ -9,7 +9,7 @@ find . -path '*/bin/*' -name T2VCore.dll -execdir cp "$PWD/stubs/t2v/libT2vCoreE
 # the setup host and the outside installers of the SAPI 4 custom action, in stubs/setup/out
 out=stubs/setup/out
 mkdir -p $out/setup
-cp 003_InstallSapi4Action/bin/Debug/net48/InstallSapi4Action.dll $out/
+cp InstallSapi4Action/bin/Debug/net48/InstallSapi4Action.dll $out/
 mcs -nologo -out:$out/SetupHost.exe -r:$out/InstallSapi4Action.dll -r:System.Configuration.Install stubs/setup/SetupHost.cs
 for name in spchapi msttsm22l msttsf22l msttss22L msttsvBF; do
   mcs -nologo -out:$out/setup/$name.exe stubs/setup/Installer.cs

@@ -8,6 +8,6 @@ export T2V_LOG_DIR=${T2V_LOG_DIR:-${TMPDIR:-/tmp}}
 # Reset and a design change restart TVitcher (Application.Restart): the new mono stays in this
 # process group, so the stand-in and the display stay up until no TVitcher of the group runs.
 export start_group=$(ps -o pgid= $$ | tr -d ' ')
-run='mono 004_TVitcher/bin/Debug/net48/TVitcher.exe
+run='mono TVitcher/bin/Debug/net48/TVitcher.exe
 while pgrep -g "$start_group" -f "^[^ ]*mono [^ ]*TVitcher[.]exe" > /dev/null; do sleep 1; done'
 if [ -z "${DISPLAY:-}" ]; then xvfb-run -a -s "-screen 0 1024x768x24" bash -c "$run"; else bash -c "$run"; fi
