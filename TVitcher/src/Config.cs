@@ -171,7 +171,7 @@ namespace TVitcher
         /// </summary>
         public int FPS
         {
-            get { return (int)this.fps; }
+            get { return this.fps; }
             set
             {
                 this.fps = value;
@@ -213,13 +213,13 @@ namespace TVitcher
             this.baseKey.SetValue(KeyNames.SearchJapaneseOnly.ToString(), this.SearchJapaneseOnly);
             // 数値系
             this.baseKey.SetValue(KeyNames.FPS.ToString(), this.FPS);
-            this.baseKey.SetValue(KeyNames.MainFormLeft.ToString(), (int)this.MainFormPosition.X);
-            this.baseKey.SetValue(KeyNames.MainFormTop.ToString(), (int)this.MainFormPosition.Y);
+            this.baseKey.SetValue(KeyNames.MainFormLeft.ToString(), this.MainFormPosition.X);
+            this.baseKey.SetValue(KeyNames.MainFormTop.ToString(), this.MainFormPosition.Y);
 
-            this.baseKey.SetValue(KeyNames.HistoryFormLeft.ToString(), (int)this.HistoryFormPosition.Left);
-            this.baseKey.SetValue(KeyNames.HistoryFormTop.ToString(), (int)this.HistoryFormPosition.Top);
-            this.baseKey.SetValue(KeyNames.HistoryFormWidth.ToString(), (int)this.HistoryFormPosition.Width);
-            this.baseKey.SetValue(KeyNames.HistoryFormHeight.ToString(), (int)this.HistoryFormPosition.Height);
+            this.baseKey.SetValue(KeyNames.HistoryFormLeft.ToString(), this.HistoryFormPosition.Left);
+            this.baseKey.SetValue(KeyNames.HistoryFormTop.ToString(), this.HistoryFormPosition.Top);
+            this.baseKey.SetValue(KeyNames.HistoryFormWidth.ToString(), this.HistoryFormPosition.Width);
+            this.baseKey.SetValue(KeyNames.HistoryFormHeight.ToString(), this.HistoryFormPosition.Height);
             this.baseKey.SetValue(KeyNames.HistoryFormVisible.ToString(), this.HistoryFormVisible);
             this.baseKey.SetValue(KeyNames.AutoMinimize.ToString(), this.AutoMinimize);
             this.baseKey.SetValue(KeyNames.DesignPattern.ToString(), this.DesignPattern);
@@ -243,9 +243,9 @@ namespace TVitcher
             {
                 this.Token = getRegValue(KeyNames.Token.ToString());
                 this.TokenSecret = getRegValue(KeyNames.TokenSecret.ToString());
-                // Only the stored text "English" gives value 0; a missing or any other value gives
-                // 1. The setter then updates the thread culture.
-                this.LanguageMode = (LanguageModes)(getRegValue(KeyNames.LanguageMode.ToString()) == "English" ? 0 : 1);
+                // Only the stored text "English" gives English; a missing or any other value gives
+                // Japanese. The setter then updates the thread culture.
+                this.LanguageMode = getRegValue(KeyNames.LanguageMode.ToString()) == "English" ? LanguageModes.English : LanguageModes.Japanese;
                 string value = getRegValue(KeyNames.SearchJapaneseOnly.ToString());
                 this.SearchJapaneseOnly = (!string.IsNullOrEmpty(value) && bool.Parse(value));
                 value = getRegValue(KeyNames.FPS.ToString());
@@ -264,9 +264,9 @@ namespace TVitcher
                 this.HistoryFormVisible = (!string.IsNullOrEmpty(value) && bool.Parse(value));
                 value = getRegValue(KeyNames.AutoMinimize.ToString());
                 this.AutoMinimize = (string.IsNullOrEmpty(value) ? 0 : int.Parse(value));
-                // Only the stored text "SimpleBig" gives value 1; anything else, including a
-                // missing value, gives 0.
-                this.DesignPattern = (DesignPatterns)(getRegValue(KeyNames.DesignPattern.ToString()) == "SimpleBig" ? 1 : 0);
+                // Only the stored text "SimpleBig" gives SimpleBig; anything else, including a
+                // missing value, gives SimpleSmall.
+                this.DesignPattern = getRegValue(KeyNames.DesignPattern.ToString()) == "SimpleBig" ? DesignPatterns.SimpleBig : DesignPatterns.SimpleSmall;
                 value = getRegValue(KeyNames.PollingInterval.ToString());
                 this.PollingInterval = (string.IsNullOrEmpty(value) ? 60 : int.Parse(value));
                 value = getRegValue(KeyNames.CountPerPage.ToString());

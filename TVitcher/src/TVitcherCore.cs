@@ -71,7 +71,7 @@ namespace TVitcher{
 		//Config、表示面コントロールを指定して生成
 		public TVitcherCore(Config aconfig,Control panelView){
 			this.Config = aconfig;
-			this.TwitterClient = new TwitterClient("YOUR_CONSUMER_KEY", "YOUR_CONSUMER_SECRET");
+			this.TwitterClient = new TwitterClient(Config.ConsumerKey, Config.ConsumerSecret);
 			this.TwitterClient.DefaultPageSize = this.Config.CountPerPage;
 			//トークンが指定されていたら認証処理
 			if (!String.IsNullOrEmpty(Config.Token) && !String.IsNullOrEmpty(Config.TokenSecret)) {
@@ -141,7 +141,7 @@ namespace TVitcher{
 
 		// モードを変更する
 		public void changeMode(TimelineModes mode,string param){
-			this.waitTill = DateTime.Now.AddSeconds((double)(this.Config.PollingInterval * -1));
+			this.waitTill = DateTime.Now.AddSeconds(this.Config.PollingInterval * -1);
 
 			// 一時停止時は再生を開始する
 			if (this.T2VPlayer.IsPausing()) {
@@ -354,7 +354,7 @@ namespace TVitcher{
 				}
 
 				//最小化設定入っていたら最小化するぞ最小化
-				if (this.Config.AutoMinimize > 0 && this.lastTweetTalked.AddMinutes((double)this.Config.AutoMinimize) < DateTime.Now){
+				if (this.Config.AutoMinimize > 0 && this.lastTweetTalked.AddMinutes(this.Config.AutoMinimize) < DateTime.Now){
 					for (int i = 0; i < Application.OpenForms.Count;i++ ){
 						Form f = Application.OpenForms[i];
 						if (f.Name == "FormMain") {
@@ -492,7 +492,7 @@ namespace TVitcher{
 			}catch{
 				//滞留ツイートの取得や履歴投稿総ちに失敗したら無視する
 			}finally{
-				this.waitTill = DateTime.Now.AddSeconds((double)this.Config.PollingInterval);
+				this.waitTill = DateTime.Now.AddSeconds(this.Config.PollingInterval);
 			}
 		}
 	}
