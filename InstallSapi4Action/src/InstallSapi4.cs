@@ -105,7 +105,7 @@ namespace InstallSapi4Action
 
         private bool installTTS()
         {
-            string installdir = getTTSInstalleDir();
+            string installdir = getTTSInstallDir();
             debug(installdir);
             FileInfo finfo;
             bool silent = false;
@@ -154,7 +154,7 @@ namespace InstallSapi4Action
             return true;
         }
 
-        private string getTTSInstalleDir()
+        private string getTTSInstallDir()
         {
             try
             {

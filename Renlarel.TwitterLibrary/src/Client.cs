@@ -649,8 +649,8 @@ namespace Renlarel.TwitterLibrary
 			List<DirectMessage> results = new List<DirectMessage>();
 			foreach (Dictionary<string, object> node in resultArray.Reverse())
 			{
-				DirectMessage status = new DirectMessage(node);
-				results.Add(status);
+				DirectMessage message = new DirectMessage(node);
+				results.Add(message);
 				if (results.Count >= count && count != null) break;
 			}
 			return results;

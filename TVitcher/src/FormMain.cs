@@ -150,9 +150,9 @@ namespace TVitcher
     /// btnPause and btnPlay share one spot because showCurrentMode shows only one of them. Any
     /// other pattern leaves the layout unchanged.
     /// </summary>
-    public void ChangeDesign(DesignPatterns pettern)
+    public void ChangeDesign(DesignPatterns pattern)
     {
-      switch (pettern)
+      switch (pattern)
       {
         case DesignPatterns.SimpleSmall:
           BackgroundImage = designs.background_small;
@@ -473,7 +473,7 @@ namespace TVitcher
         Core.Config.LanguageMode = dialog.GetLanguageMode();
         // This is computed before the config is overwritten. The design is applied only in Load,
         // so a changed design needs a restart.
-        bool resart = core.Config.DesignPattern != dialog.GetDesignPattern();
+        bool restart = core.Config.DesignPattern != dialog.GetDesignPattern();
         Core.Config.DesignPattern = dialog.GetDesignPattern();
         Core.Config.AutoMinimize = dialog.cbAutoMinimize.SelectedIndex;
         core.Config.PollingInterval = (dialog.cbPollingInterval.SelectedIndex + 1) * 30;
@@ -488,7 +488,7 @@ namespace TVitcher
         Core.Config.save();
         ResetForm();
 
-        if (resart)
+        if (restart)
         {
           formHistory.CanClose = true;
           Application.Restart();

@@ -77,12 +77,12 @@ namespace TVitcher
 		/// <summary>
 		/// コンストラクタ
 		/// </summary>
-		/// <param name="comsumerKey">コンシューマキー</param>
-		/// <param name="comsumerSecret">コンシューマシークレット</param>
-		public TwitterClient(string comsumerKey, string comsumerSecret)
+		/// <param name="consumerKey">コンシューマキー</param>
+		/// <param name="consumerSecret">コンシューマシークレット</param>
+		public TwitterClient(string consumerKey, string consumerSecret)
 		{
 			// Twitterライブラリクライアント生成
-			client = new Client(comsumerKey, comsumerSecret);
+			client = new Client(consumerKey, consumerSecret);
 		}
 
 		/// <summary>
